@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ExitGame : MonoBehaviour
+{
+    void OnMouseDown()
+    {
+        Debug.Log("Game Exit");
+        Application.Quit();
+    }
+}
