@@ -1,4 +1,5 @@
 using UnityEngine;
+using DG.Tweening;
 
 /// <summary>
 /// Start menu controller. It animates the title and buttons and opens or closes the how-to, loading

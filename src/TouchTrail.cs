@@ -18,6 +18,7 @@ public class TouchTrail : MonoBehaviour {
 					float xx = Input.mousePosition.x;
 					float yy = Input.mousePosition.y;
                     Vector3 mousePos = mainCamera.ScreenToWorldPoint(new Vector3(xx, yy, 10));
+                    transform.position = mousePos;
 				}
 			}
 			
@@ -32,6 +33,7 @@ public class TouchTrail : MonoBehaviour {
                     // The z value is the distance from the camera for the world point: 5 here, 10
                     // for the mouse.
                     Vector3 mousePos = mainCamera.ScreenToWorldPoint(new Vector3(xx, yy, 5));
+                    transform.position = mousePos;
 				}
 			}
 		}

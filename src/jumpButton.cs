@@ -6,11 +6,11 @@ public class jumpButton : MonoBehaviour {
 	public YakaAudio yakaAudio;
 
 	/// <summary>
-	/// Needs a collider on this object. "yaka" is looked up by name on each press.
+	/// Needs a collider on this object. "YakaPlayer" is looked up by name on each press.
 	/// </summary>
 	void OnMouseDown()
 	{
-		GameObject person = GameObject.Find("yaka");
+		GameObject person = GameObject.Find("YakaPlayer");
 		yakaCode = (YakaPlayer)person.GetComponent(typeof(YakaPlayer));
 		yakaAudio = (YakaAudio)person.GetComponent(typeof(YakaAudio));
 		yakaCode.YakaJump();

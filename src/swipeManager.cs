@@ -15,7 +15,7 @@ public class swipeManager : MonoBehaviour {
 		// Only the first touch counts, and touches are ignored while paused.
 		if (!ObjectManager.isPaused && Input.touchCount > 0) {
 			Touch touch = Input.touches [0];
-			YakaPlayer yakaPlayer = (YakaPlayer)GameObject.Find ("yaka").GetComponent (typeof(YakaPlayer));
+			YakaPlayer yakaPlayer = (YakaPlayer)GameObject.Find ("YakaPlayer").GetComponent (typeof(YakaPlayer));
 			// Sounds here come from GameAudio on "GameManager", not from YakaAudio.
 			GameAudio yakaAudio = (GameAudio)GameObject.Find ("GameManager").GetComponent (typeof(GameAudio));
 
