@@ -103,6 +103,15 @@ public static class Game
         return box;
     }
 
+    /// <summary>A sprite with a box collider of its size.</summary>
+    static GameObject Piece(string name, float width, float height, bool trigger, float x = 0, float y = 0, GameObject parent = null, bool prefab = true)
+    {
+        GameObject obj = Make(name, x, y, parent, prefab: prefab);
+        Picture(obj, width, height);
+        Box(obj, width, height, trigger);
+        return obj;
+    }
+
     static Rigidbody2D Body(GameObject obj, float gravityScale = 0)
     {
         Rigidbody2D body = Add<Rigidbody2D>(obj);
@@ -178,10 +187,9 @@ public static class Game
 
     static void MainGameScene()
     {
-        GameObject player = Make("YakaPlayer", 0, -2.5f, tag: "YakaPlayer");
-        Picture(player, 1, 1);
+        GameObject player = Piece("YakaPlayer", 1, 1, false, 0, -2.5f, prefab: false);
+        player.tag = "YakaPlayer";
         Body(player, 1);
-        Box(player, 1, 1);
         Add<AudioSource>(player);
         Add<YakaPlayer>(player);
         YakaAudio yakaAudio = Add<YakaAudio>(player);
@@ -197,36 +205,23 @@ public static class Game
         GameObject destructor = Make("Destructor", -15, 0, camera);
         Box(Make("FireBallDestroyer", -10, 0, camera, "FireBallDestroyer"), 1, 20, true);
 
-        GameObject obstacle = Make("Obstacle", prefab: true);
-        Picture(obstacle, 1, 1);
+        GameObject obstacle = Piece("Obstacle", 1, 1, false);
         Body(obstacle);
-        Box(obstacle, 1, 1);
         Add<obstacleMove>(obstacle);
         Add<destroyOffscreen>(obstacle).offScreenX = 0;
-        GameObject fireBall = Make("FireBall", prefab: true);
-        Picture(fireBall, 0.5f, 0.5f);
+        GameObject fireBall = Piece("FireBall", 0.5f, 0.5f, true);
         Body(fireBall);
-        Box(fireBall, 0.5f, 0.5f, true);
         Add<obstacleMove>(fireBall);
         Add<FireBallShoot>(fireBall);
 
-        GameObject groundPiece = Make("Ground", 0, -4, prefab: true);
-        Picture(groundPiece, 10, 2);
-        Box(groundPiece, 10, 2);
+        GameObject groundPiece = Piece("Ground", 10, 2, false, 0, -4);
         spawner obstacleSpawner = Add<spawner>(Make("ObstacleSpawner", 0, -1.5f, groundPiece, prefab: true));
         obstacleSpawner.prefabs = new[] { obstacle, fireBall };
         // A water piece: a 4-wide pool between two banks.
         GameObject water = Make("Water", 0, -4, prefab: true);
-        foreach (float bank in new[] { -3.5f, 3.5f })
-        {
-            GameObject side = Make("Bank", bank, -4, water, prefab: true);
-            Picture(side, 3, 2);
-            Box(side, 3, 2);
-        }
-        GameObject pool = Make("Pool", 0, -4, water, prefab: true);
-        Picture(pool, 4, 2);
-        Box(pool, 4, 1, true);
-        TrapWater trap = Add<TrapWater>(pool);
+        Piece("Bank", 3, 2, false, -3.5f, -4, water);
+        Piece("Bank", 3, 2, false, 3.5f, -4, water);
+        TrapWater trap = Add<TrapWater>(Piece("Pool", 4, 1, true, 0, -4, water));
         trap.fallToWaterSound = Clip("Splash");
         trap.waterParticle = Particles("WaterParticle");
         GroundSpawner grounds = Add<GroundSpawner>(Make("GroundSpawner", 20, -4, camera));
@@ -239,9 +234,7 @@ public static class Game
         backgrounds.prefab = background;
         backgrounds.destructor = destructor;
 
-        GameObject coin = Make("Coin", prefab: true);
-        Picture(coin, 0.5f, 0.5f);
-        Box(coin, 0.5f, 0.5f, true);
+        GameObject coin = Piece("Coin", 0.5f, 0.5f, true);
         Coin coinScript = Add<Coin>(coin);
         coinScript.coinPickSound = Clip("CoinPick");
         coinScript.coinPickup = Particles("CoinPickup");
@@ -250,9 +243,7 @@ public static class Game
         coins.prefab = coin;
         coins.offsetX = 0.5f;
 
-        GameObject chick = Make("Chick", prefab: true);
-        Picture(chick, 0.5f, 0.5f);
-        Box(chick, 0.5f, 0.5f, true);
+        GameObject chick = Piece("Chick", 0.5f, 0.5f, true);
         ChickController chickScript = Add<ChickController>(chick);
         chickScript.ChickParticle = Particles("ChickParticle");
         chickScript.ChickPickup = Clip("ChickPick");
@@ -261,9 +252,7 @@ public static class Game
         chicks.prefab = chick;
         chicks.offsetX = 3;
 
-        GameObject spike = Make("Spike", prefab: true);
-        Picture(spike, 0.8f, 1);
-        Box(spike, 0.8f, 1, true);
+        GameObject spike = Piece("Spike", 0.8f, 1, true);
         SpikeCollision spikeScript = Add<SpikeCollision>(spike);
         spikeScript.hitSound = Clip("SpikeHit");
         spikeScript.breakSound = Clip("SpikeBreak");
@@ -278,9 +267,7 @@ public static class Game
         changer.pointsPerBackground = 10;
 
         // The ground the run starts on, and the scenery around it.
-        GameObject startGround = Make("StartGround", 5, -4);
-        Picture(startGround, 30, 2);
-        Box(startGround, 30, 2);
+        Piece("StartGround", 30, 2, false, 5, -4, prefab: false);
         GameObject strip = Make("ground", 0, -3.5f);
         Picture(strip, 20, 1);
         Body(strip);
