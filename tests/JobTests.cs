@@ -20,7 +20,7 @@ public class JobTests
     static T Get<T>(string name) => Find(name).GetComponent<T>();
     static string Text(string name) => Get<Text>(name).text;
     static Rigidbody2D Player => Get<Rigidbody2D>("YakaPlayer");
-    static bool Logged(string line) => Host.Log.Contains(line);
+    static bool Logged(string line) => Host.log.Contains(line);
 
     /// <summary>Into the game scene, past the in-game title.</summary>
     static void StartRun() => Do("StartScreen startRunning", "GameManager runPressed");
@@ -118,7 +118,7 @@ public class JobTests
         menu.SendMessage("startRunning");
         menu.SendMessage("showLeaderboard");
         menu.SendMessage("showAchievements");
-        Assert.Contains(Host.Log, line => line.StartsWith("Google Play leaderboard LEADERBOARD_ID_PLACEHOLDER: best"));
+        Assert.Contains(Host.log, line => line.StartsWith("Google Play leaderboard LEADERBOARD_ID_PLACEHOLDER: best"));
         Assert.True(Logged("Google Play achievement ACHIEVEMENT_ID_PLACEHOLDER: 100"));
     }
 
@@ -129,7 +129,7 @@ public class JobTests
         Assert.True(Host.quit);
         Do("ExitButton OnMouseDown");
         Assert.True(Logged("Game Exit"));
-        Assert.Equal(2, Host.Log.Count(line => line == "quit"));
+        Assert.Equal(2, Host.log.Count(line => line == "quit"));
     }
 
     [Fact]
