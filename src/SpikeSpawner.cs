@@ -48,7 +48,7 @@ public class SpikeSpawner : MonoBehaviour
             {
                 nextX = this.transform.position.x + (prefabBounds.x + offsetX);
                 Instantiate(prefab, new Vector3(this.transform.position.x + (prefabBounds.x + offsetX), this.transform.position.y, this.transform.position.z), Quaternion.identity);
-                burstCoins=-1;
+                burstCoins = burstCoins > 1 ? burstCoins - 1 : -1;
             }
         }
     }

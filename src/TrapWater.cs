@@ -20,7 +20,8 @@ public class TrapWater : MonoBehaviour {
             Instantiate(waterParticle, transform.position, Quaternion.Euler(90, 0, 0));
             waterParticle.Play();
 			playerScript.YakaKill("water");
-        	AudioSource.PlayClipAtPoint (fallToWaterSound, Camera.main.transform.position);
+        	if(PlayerPrefs.GetString("SoundMute") != "mute")
+        		AudioSource.PlayClipAtPoint (fallToWaterSound, Camera.main.transform.position);
         }
     }
 }

@@ -277,6 +277,8 @@ public class JobTests
         Vector3 spike = Find("Spike(Clone)").transform.position - Find("Main Camera").transform.position;
         Do($"mouse {400 + spike.x * 48} {240 + spike.y * 48}", "1");
         Assert.Null(Find("Spike(Clone)"));
+        Do("20");
+        Assert.NotNull(Find("Spike(Clone)"));
         Assert.True(Logged("audio: SpikeBreak") && Logged("Google Play: 1 steps of ACHIEVEMENT_ID_SPIKE_DESTROYER"));
     }
 
@@ -310,10 +312,11 @@ public class JobTests
     public void NoNewHighScore()
     {
         PlayerPrefs.SetInt("HighScore", 1000);
+        PlayerPrefs.SetString("SoundMute", "mute");
         StartRun();
         RunUntil(() => Logged("scene: GameOverScene"), jumpWater: false);
         Do("60");
         Assert.Equal(1000, PlayerPrefs.GetInt("HighScore"));
-        Assert.False(Get<Image>("NewHighScore").enabled || Logged("fire"));
+        Assert.False(Get<Image>("NewHighScore").enabled || Logged("fire") || Logged("audio: Splash"));
     }
 }
