@@ -29,12 +29,12 @@ public class GameAudio : MonoBehaviour {
     }
 
     public void jumpSound(){
-		float pitch = Random.Range(0.3f, 0.6f);
-        source.PlayOneShot(yakaJump, pitch);
+		float vol = Random.Range(0.3f, 0.6f);
+        source.PlayOneShot(yakaJump, vol);
     }
     public void boostSound(){
-		float pitch = Random.Range (0.3f, 0.6f);
-        source.PlayOneShot(yakaNos, pitch);
+		float vol = Random.Range (0.3f, 0.6f);
+        source.PlayOneShot(yakaNos, vol);
     }
 }
 public class AudioHandler : MonoBehaviour {

@@ -10,7 +10,7 @@ public class SpikeSpawner : MonoBehaviour
     // bounds of prefabs.
     Vector3 prefabBounds;
     float nextX;
-    int burstCoins = -1;
+    int burstSpikes = -1;
 
     // Use this for initialization
     void Start()
@@ -34,21 +34,21 @@ public class SpikeSpawner : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (burstCoins == -1)
+        if (burstSpikes == -1)
         {
             if (Random.Range(nextX + 100, nextX + 1000) < this.transform.position.x)
             {
-                burstCoins = Random.Range(1, 8);
+                burstSpikes = Random.Range(1, 8);
             }
         }
 
-        if (burstCoins > 0)
+        if (burstSpikes > 0)
         {
             if (this.transform.position.x > nextX)
             {
                 nextX = this.transform.position.x + (prefabBounds.x + offsetX);
                 Instantiate(prefab, new Vector3(this.transform.position.x + (prefabBounds.x + offsetX), this.transform.position.y, this.transform.position.z), Quaternion.identity);
-                burstCoins = burstCoins > 1 ? burstCoins - 1 : -1;
+                burstSpikes = burstSpikes > 1 ? burstSpikes - 1 : -1;
             }
         }
     }

@@ -6,12 +6,12 @@ public class fenceMove : MonoBehaviour
 	public float changeX;
 
 	private float startX;
-	Rigidbody2D screen;
+	Rigidbody2D body;
 	public Vector2 velocity = Vector2.zero;
 
 	void Awake ()
 	{
-		screen = GetComponent<Rigidbody2D> ();
+		body = GetComponent<Rigidbody2D> ();
 	}
 
 
@@ -19,6 +19,6 @@ public class fenceMove : MonoBehaviour
 	{
 		// Reapplied every physics step, so forces and collisions never keep this body from its set
 		// velocity.
-		screen.velocity = velocity;
+		body.velocity = velocity;
 	}
 }

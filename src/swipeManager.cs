@@ -17,7 +17,7 @@ public class swipeManager : MonoBehaviour {
 			Touch touch = Input.touches [0];
 			YakaPlayer yakaPlayer = (YakaPlayer)GameObject.Find ("YakaPlayer").GetComponent (typeof(YakaPlayer));
 			// Sounds here come from GameAudio on "GameManager", not from YakaAudio.
-			GameAudio yakaAudio = (GameAudio)GameObject.Find ("GameManager").GetComponent (typeof(GameAudio));
+			GameAudio gameAudio = (GameAudio)GameObject.Find ("GameManager").GetComponent (typeof(GameAudio));
 
 			switch (touch.phase) {
 			case TouchPhase.Began:
@@ -34,12 +34,12 @@ public class swipeManager : MonoBehaviour {
 					float swipeValue = Mathf.Sign (touch.position.x - startPos.x);
 					if (swipeValue > 0) {//Right swipe
 						yakaPlayer.YakaBoost ();
-						yakaAudio.boostSound ();
+						gameAudio.boostSound ();
 					}
 				} else {
 
 					yakaPlayer.YakaJump ();
-					yakaAudio.jumpSound ();
+					gameAudio.jumpSound ();
 				}
 				break;
 			}
