@@ -34,7 +34,7 @@ public class BackgroundSpawner : MonoBehaviour {
             }
             prefabBounds = meshBounds.size;
         }
-        oldSpawnObject = (GameObject)Instantiate(prefab, this.transform.position, Quaternion.identity);
+        oldSpawnObject = Instantiate(prefab, this.transform.position, Quaternion.identity);
         queueHead = oldSpawnObject;
     }
 
@@ -42,8 +42,7 @@ public class BackgroundSpawner : MonoBehaviour {
     void Update() {
         if (this.transform.position.x >= oldSpawnObject.transform.position.x + prefabBounds.x)
         {
-            GameObject g = (GameObject)Instantiate(prefab, new Vector3(oldSpawnObject.transform.position.x + prefabBounds.x + offsetX, oldSpawnObject.transform.position.y, oldSpawnObject.transform.position.z), Quaternion.identity);
-            oldSpawnObject = g;
+            oldSpawnObject = Instantiate(prefab, new Vector3(oldSpawnObject.transform.position.x + prefabBounds.x + offsetX, oldSpawnObject.transform.position.y, oldSpawnObject.transform.position.z), Quaternion.identity);
             objectPool.Enqueue(oldSpawnObject);
         }
 

@@ -31,7 +31,7 @@ public class CoinSpawner : MonoBehaviour
             prefabBounds = meshBounds.size;
         }
         nextX = this.transform.position.x;
-        oldSpawnObject = (GameObject)Instantiate(prefab, this.transform.position, Quaternion.identity);
+        oldSpawnObject = Instantiate(prefab, this.transform.position, Quaternion.identity);
         Debug.Log("Old Spawn object : " + oldSpawnObject.name);
     }
 

@@ -44,19 +44,18 @@ public class GroundSpawner : MonoBehaviour {
         }
         lastPrefabIndex = 0;
         randomIndex = -1;
-        oldSpawnObject = (GameObject)Instantiate(prefabs[lastPrefabIndex], this.transform.position, Quaternion.identity);
+        oldSpawnObject = Instantiate(prefabs[lastPrefabIndex], this.transform.position, Quaternion.identity);
         queueHead = oldSpawnObject;
 	}
 	
 	// Update is called once per frame
 	void Update () {
         if (randomIndex == -1)
-            randomIndex = (int)Mathf.Floor(Random.Range(0, prefabs.Length));
+            randomIndex = Random.Range(0, prefabs.Length);
         float nextX = oldSpawnObject.transform.position.x + prefabBounds[lastPrefabIndex].x / 2 + prefabBounds[randomIndex].x / 2;
         if (this.transform.position.x >= nextX)
         {
-            GameObject g = (GameObject)Instantiate(prefabs[randomIndex], new Vector3(nextX + offsetX, oldSpawnObject.transform.position.y, oldSpawnObject.transform.position.z), Quaternion.identity);
-            oldSpawnObject = g;
+            oldSpawnObject = Instantiate(prefabs[randomIndex], new Vector3(nextX + offsetX, oldSpawnObject.transform.position.y, oldSpawnObject.transform.position.z), Quaternion.identity);
             objectPool.Enqueue(oldSpawnObject);
             lastPrefabIndex = randomIndex;
             randomIndex = -1;

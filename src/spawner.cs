@@ -24,7 +24,6 @@ public class spawner : MonoBehaviour {
 		//waits for time
 		yield return new WaitForSeconds (delay);
 		if (active) {
-			Transform newTransform = transform;
 			// The integer Random.Range excludes its max, so any index from 0 to Length-1 can be
 			// picked. An empty array throws here.
 			GameObject spawningObj = prefabs[Random.Range(0, prefabs.Length)];
@@ -33,7 +32,7 @@ public class spawner : MonoBehaviour {
 			
 			spawningObj.GetComponent<obstacleMove>().setVelocity(objVelocity);
 
-			Instantiate(spawningObj, newTransform.position, Quaternion.identity);
+			Instantiate(spawningObj, transform.position, Quaternion.identity);
 			resetDelay ();
 		}
 		// Restarts itself after every wait. While active is false, it keeps waiting with the last

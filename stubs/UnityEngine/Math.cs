@@ -63,7 +63,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Floor(float f) => (float)Math.Floor(f);
         public static float Sign(float f) => f >= 0 ? 1 : -1;
     }
 
