@@ -15,10 +15,7 @@ public class TouchTrail : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("can_destroy_spikes") == 1) {
 			if (isMouseOkay) {
 				if (Input.GetMouseButton (0)) {
-					float xx = Input.mousePosition.x;
-					float yy = Input.mousePosition.y;
-                    Vector3 mousePos = mainCamera.ScreenToWorldPoint(new Vector3(xx, yy, 10));
-                    transform.position = mousePos;
+                    transform.position = mainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 				}
 			}
 			
@@ -28,12 +25,9 @@ public class TouchTrail : MonoBehaviour {
 				isMouseOkay = false;
 				// touch input
 				if (Input.touchCount > 0) {
-					float xx = Input.touches [0].position.x;
-					float yy = Input.touches [0].position.y;
                     // The z value is the distance from the camera for the world point: 5 here, 10
                     // for the mouse.
-                    Vector3 mousePos = mainCamera.ScreenToWorldPoint(new Vector3(xx, yy, 5));
-                    transform.position = mousePos;
+                    transform.position = mainCamera.ScreenToWorldPoint(new Vector3(Input.touches [0].position.x, Input.touches [0].position.y, 5));
 				}
 			}
 		}

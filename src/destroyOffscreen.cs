@@ -14,11 +14,8 @@ void Awake () {
 	}
 	
 	void Update () {
-		//gets the positon	
-		float posX = transform.position.x;
-		
 		//if it goes past the point then bye bye: removes object
-			if (posX < offScreenX){
+			if (transform.position.x < offScreenX){
 				// Fires as soon as x drops below offScreenX.
 				outOfBounds();
 			}
